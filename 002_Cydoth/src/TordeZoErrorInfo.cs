@@ -1,0 +1,129 @@
+using System.Runtime.InteropServices;
+
+public class TordeZoErrorInfo : System.Exception, System.IDisposable
+{
+    internal unsafe CyErrorInfo *ptr;
+
+    public override unsafe System.String Message
+    {
+        get
+        {
+            System.IntPtr thisObj = new System.IntPtr((void *)ptr);
+            System.String retValue = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(thisObj);
+            return retValue;
+        }
+    }
+
+    private unsafe void SetMessage(System.String value)
+    {
+        System.IntPtr valueP0 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
+        Module1.strcpy_s((sbyte *)ptr, 256, (sbyte *)valueP0.ToPointer());
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(valueP0);
+    }
+
+    public virtual unsafe TordeZoResult Result
+    {
+        get { return (TordeZoResult)(*(uint *)((long)ptr + 256)); }
+        set { *(uint *)((long)ptr + 256) = (uint)value; }
+    }
+
+    public virtual unsafe System.String SourceFile
+    {
+        get
+        {
+            System.IntPtr thisObj = new System.IntPtr((void *)((long)ptr + 260));
+            System.String retValue = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(thisObj);
+            return retValue;
+        }
+        set
+        {
+            System.IntPtr valueP0 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
+            Module1.strcpy_s((sbyte *)((long)ptr + 260), 256, (sbyte *)valueP0.ToPointer());
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(valueP0);
+        }
+    }
+
+    public virtual unsafe uint SourceLine
+    {
+        get { return *(uint *)((long)ptr + 516); }
+        set { *(uint *)((long)ptr + 516) = value; }
+    }
+
+    public virtual unsafe uint SystemCode
+    {
+        get { return *(uint *)((long)ptr + 520); }
+        set { *(uint *)((long)ptr + 520) = value; }
+    }
+
+    public unsafe TordeZoErrorInfo(System.String aMessage, TordeZoResult aResult, System.String aSourceFile, uint aSourceLine, uint aSystemCode)
+    {
+        CyErrorInfo *mem = (CyErrorInfo *)Module1.@new(524);
+        try
+        {
+            ptr = mem != null ? Module1.CyErrorInfoConstruct(mem) : null;
+        }
+        catch
+        {
+            Module1.delete(mem);
+            throw;
+        }
+        SetMessage(aMessage);
+        Result = aResult;
+        SourceFile = aSourceFile;
+        SourceLine = aSourceLine;
+        SystemCode = aSystemCode;
+    }
+
+    public unsafe TordeZoErrorInfo()
+    {
+        CyErrorInfo *mem = (CyErrorInfo *)Module1.@new(524);
+        try
+        {
+            ptr = mem != null ? Module1.CyErrorInfoConstruct(mem) : null;
+        }
+        catch
+        {
+            Module1.delete(mem);
+            throw;
+        }
+    }
+
+    void ReleaseOnDispose()
+    {
+        Clean();
+    }
+
+    void ReleaseOnFinalize()
+    {
+        Clean();
+    }
+
+    unsafe void Clean()
+    {
+        CyErrorInfo *tmp0 = ptr;
+
+        if (tmp0 != null)
+        {
+            Module1.delete(tmp0);
+            ptr = null;
+        }
+    }
+
+    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseOnDispose();
+        }
+        else
+        {
+            ReleaseOnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+}

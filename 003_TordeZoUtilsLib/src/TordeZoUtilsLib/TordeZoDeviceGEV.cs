@@ -1,0 +1,10 @@
+namespace TordeZoComLib
+{
+	public enum TordeZoDeviceGEVHT : uint
+	{
+		ResetTimestamp = 3,
+		CurrentTimestamp = 2,
+		TimestampFrequency = 1,
+		HeartbeatTimeout = 0,
+	}
+}

@@ -1,0 +1,7 @@
+namespace TordeZoComLib
+{
+	public enum TordeZoDeviceStreamingInt : uint
+	{
+		Interface0 = 0,
+	}
+}

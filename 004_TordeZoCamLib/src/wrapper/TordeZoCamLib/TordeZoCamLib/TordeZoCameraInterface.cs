@@ -1,0 +1,26 @@
+namespace CyUSB30Core_NET
+{
+  using System;
+
+  public class TordeZoCameraInterface : TordeZoPersistentRepository {
+
+    private void Destroy()
+    {
+    }
+
+    private void Finalize()
+    {
+    }
+
+    #region IDisposable Members
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        base.Dispose(true);
+      else
+        base.Dispose(false);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,36 @@
+namespace CyUSB30Core_NET
+{
+  using System;
+
+  public partial class TordeZoImageBuffer : TordeZoBufferQueue {
+
+    public unsafe uint GetSizeX()
+    {
+      return CyImageBuffer_GetSizeX((CyImageBuffer*)((TordeZoErrorInterface)this).ptr);
+    }
+
+    public unsafe uint GetSizeY()
+    {
+      return CyImageBuffer_GetSizeY((CyImageBuffer*)((TordeZoErrorInterface)this).ptr);
+    }
+
+    private void Destroy()
+    {
+    }
+
+    private void Finalize()
+    {
+    }
+
+    #region IDisposable Members
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        base.Dispose(true);
+      else
+        base.Dispose(false);
+    }
+    #endregion
+  }
+}
