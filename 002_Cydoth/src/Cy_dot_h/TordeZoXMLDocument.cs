@@ -4,20 +4,28 @@ public partial class TordeZoXMLDocument : TordeZoErrorInterface
 {
   public unsafe TordeZoResult LoadDocument()
   {
-    return (TordeZoResult)Module1.et((CyXMLDocument*)this.ptr);
+    return (TordeZoResult)Module1.CyXMLDocumentParse((CyXMLDocument*)this.ptr);
   }
 
   public unsafe TordeZoResult WriteToFile()
   {
-    return (TordeZoResult)Module1.es((CyXMLDocument*)this.ptr);
+    return (TordeZoResult)Module1.CyXMLDocumentWrite((CyXMLDocument*)this.ptr);
   }
 
   private void ReleaseManaged()
   {
+    this.ReleaseUnmanaged();
   }
 
   private void ReleaseUnmanaged()
   {
+    unsafe
+    {
+      if (this.ptr != null)
+      {
+        Module1.CyXMLDocumentDestruct((CyXMLDocument*)this.ptr);
+      }
+    }
   }
 
   protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)

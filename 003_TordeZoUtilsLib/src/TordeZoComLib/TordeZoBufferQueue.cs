@@ -25,7 +25,7 @@ namespace Emergent.Gigevision.TordeZoComLib
         {
             internal unsafe CyBufferQueue.ImageStatus* ptr;
             
-            public ImageStatus(TordeZoBufferQueue.ImageStatus aSrc)
+            public ImageStatus(TordeZoBufferQueue.ImageStatus aSrc) : this()
             {
                 Value = aSrc.Value;
             }

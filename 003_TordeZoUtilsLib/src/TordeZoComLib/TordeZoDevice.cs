@@ -152,7 +152,7 @@ namespace Emergent.Gigevision.TordeZoComLib
             return (TordeZoResult)ptr->SaveConfiguration(aIP, aName, aConfig, aState);
         }
         
-        internal unsafe TordeZoDevice() : base((CyPersistentRepository*)null)
+        public unsafe TordeZoDevice() : base((CyPersistentRepository*)null)
         {
             try
             {

@@ -124,7 +124,7 @@ namespace TordeZoComLib
 			/// <summary>The protocol minor version number (or 0 if not available/applicable).</summary>
 			public virtual unsafe byte ProtocolVerMin { get { return *( byte* ) ( ( IntPtr ) ptr + 37 ); } set { ( *( byte* ) ( ( IntPtr ) ptr + 37 ) ) = value; } }
 			/// <summary>The device adapter ID (zeroed if not available/applicable).</summary>
-			public unsafe TordeZoAdapterID AdapterID { get { return ( new TordeZoAdapterID( ( CyAdapterID* ) ( ( IntPtr ) ptr + 40 ) ) ); } set { ( ( CyAdapterID* ) ( ( IntPtr ) ptr + 40 ) )->op_Assign( value.ptr ); } }
+			public unsafe TordeZoAdapterID AdapterID { get { return ( new TordeZoAdapterID( ( CyAdapterID* ) ( ( IntPtr ) ptr + 40 ) ) ); } set { ( ( CyAdapterID* ) ( ( IntPtr ) ptr + 40 ) )->Assign( value.ptr ); } }
 			/// <summary>The device IP address or an empty string if not available/applicable.</summary>
 			public virtual unsafe string AddressIP { get { return ( new string( ( ( CyString* ) ( ( IntPtr ) ptr + 44 ) )->c_str() ) ); } set { IntPtr v = Marshal.StringToHGlobalAnsi( value ); ( ( CyString* ) ( ( IntPtr ) ptr + 44 ) )->SetValue( ( sbyte* ) v.ToPointer() ); Marshal.FreeHGlobal( v ); } }
 			/// <summary>The device IP subnet mask or an empty string if not available/applicable.</summary>

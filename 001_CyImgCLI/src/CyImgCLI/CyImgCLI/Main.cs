@@ -3,10 +3,10 @@ using System.Runtime.InteropServices;
 
 internal static class NativeMethods
 {
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("CySdk", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal static extern unsafe CyPixelType* CreatePixelType(uint aDepth, long aColour, [MarshalAs(UnmanagedType.U1)] bool aNormalized, [MarshalAs(UnmanagedType.U1)] bool aPacked, [MarshalAs(UnmanagedType.U1)] bool aInterlaced, [MarshalAs(UnmanagedType.U1)] bool aPlanar, long aOutput, [MarshalAs(UnmanagedType.U1)] bool aBayerPattern, uint aIndex);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("CySdk", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal static extern uint CountPixelTypes(uint aDepth, long aColour, [MarshalAs(UnmanagedType.U1)] bool aNormalized, [MarshalAs(UnmanagedType.U1)] bool aPacked, [MarshalAs(UnmanagedType.U1)] bool aInterlaced, [MarshalAs(UnmanagedType.U1)] bool aPlanar, long aOutput, [MarshalAs(UnmanagedType.U1)] bool aBayerPattern);
 }
 

@@ -4,6 +4,12 @@ namespace CyUSB30Core_NET
 
   public class TordeZoCameraInterface : TordeZoPersistentRepository {
 
+    protected internal unsafe TordeZoCameraInterface(CyPersistentRepository* ptr)
+    :  base(ptr)
+    {
+
+    }
+
     private void Destroy()
     {
     }

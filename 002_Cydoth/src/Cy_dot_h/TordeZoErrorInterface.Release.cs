@@ -1,0 +1,18 @@
+public partial class TordeZoErrorInterface
+{
+  // Releases the native object where this wrapper owns it: a wrapper that
+  // creates its native object clears doNotClean.
+  private unsafe void ex()
+  {
+    if (!doNotClean && ptr != null)
+    {
+      Module1.delete(ptr);
+    }
+    ptr = null;
+  }
+
+  private void ey()
+  {
+    ex();
+  }
+} // end TordeZoErrorInterface

@@ -1,0 +1,16 @@
+public partial class TordeZoResultEvent
+{
+  private unsafe void fc()
+  {
+    if (this.mDeletePointer && this.ptr != null)
+    {
+      Module1.delete(this.ptr);
+    }
+    this.ptr = null;
+  }
+
+  private void fb()
+  {
+    this.fc();
+  }
+} // end TordeZoResultEvent
