@@ -7,7 +7,6 @@ namespace CyUSB30Core_NET
     public unsafe TordeZoGrabber()
     : base((CyPersistentRepository*)CyGrabber_Construct())
     {
-      mDeletePointer = true;
       doNotClean = false;
     }
 
