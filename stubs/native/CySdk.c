@@ -250,25 +250,29 @@ static bool HasFlag(const CyPixelType* aType, int64_t aFlag)
   return (aType->mID & aFlag) != 0;
 }
 
+static bool Matches(const CyPixelType* aType, uint32_t aDepth, int64_t aColour, bool aNormalized, bool aPacked, bool aInterlaced, bool aPlanar, int64_t aOutput, bool aBayerPattern)
+{
+  return aType->mDepth == aDepth && (aType->mID & COLOUR_SPACE) == aColour
+      && HasFlag(aType, NORMALIZED) == aNormalized && HasFlag(aType, PACKED) == aPacked
+      && HasFlag(aType, INTERLACED) == aInterlaced && HasFlag(aType, PLANAR) == aPlanar
+      && aType->mOutput == aOutput && aType->mBayer == aBayerPattern;
+}
+
+#define PIXEL_TYPES (sizeof(sPixelTypes) / sizeof(sPixelTypes[0]))
+
 const CyPixelType* CreatePixelType(uint32_t aDepth, int64_t aColour, bool aNormalized, bool aPacked, bool aInterlaced, bool aPlanar, int64_t aOutput, bool aBayerPattern, uint32_t aIndex)
 {
-  for (size_t i = 0; i < sizeof(sPixelTypes) / sizeof(sPixelTypes[0]); i++)
-  {
-    const CyPixelType* type = &sPixelTypes[i];
-    if (type->mDepth == aDepth && (type->mID & COLOUR_SPACE) == aColour
-        && HasFlag(type, NORMALIZED) == aNormalized && HasFlag(type, PACKED) == aPacked
-        && HasFlag(type, INTERLACED) == aInterlaced && HasFlag(type, PLANAR) == aPlanar
-        && type->mOutput == aOutput && type->mBayer == aBayerPattern && aIndex-- == 0)
-      return type;
-  }
+  for (size_t i = 0; i < PIXEL_TYPES; i++)
+    if (Matches(&sPixelTypes[i], aDepth, aColour, aNormalized, aPacked, aInterlaced, aPlanar, aOutput, aBayerPattern) && aIndex-- == 0)
+      return &sPixelTypes[i];
   return NULL;
 }
 
 uint32_t CountPixelTypes(uint32_t aDepth, int64_t aColour, bool aNormalized, bool aPacked, bool aInterlaced, bool aPlanar, int64_t aOutput, bool aBayerPattern)
 {
   uint32_t count = 0;
-  while (CreatePixelType(aDepth, aColour, aNormalized, aPacked, aInterlaced, aPlanar, aOutput, aBayerPattern, count) != NULL)
-    count++;
+  for (size_t i = 0; i < PIXEL_TYPES; i++)
+    count += Matches(&sPixelTypes[i], aDepth, aColour, aNormalized, aPacked, aInterlaced, aPlanar, aOutput, aBayerPattern);
   return count;
 }
 
