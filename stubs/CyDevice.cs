@@ -251,7 +251,7 @@ public unsafe struct CyDeviceFinder
     {
         private static readonly int[] sTexts = { 0, 4, 8, 12, 16, 20, 44, 48, 52, 56, 60 };
         private static readonly (int Offset, int Size)[] sBytes = { (24, 16), (64, 8) };
-        [FieldOffset(40)] private CyAdapterID mAdapterID;
+        [FieldOffset(40)] internal CyAdapterID mAdapterID;
 
         private static CyString* Text(DeviceEntry* aEntry, int aOffset)
         {
@@ -360,8 +360,9 @@ public unsafe struct CyDeviceFinder
         return CyResult.OK;
     }
 
-    /// <summary>Changes the addresses of the stand-in camera with that MAC; an empty mask or gateway stays.</summary>
-    public static CyResult SetIP(string aMAC, string aIP, string aSubnetMask, string aGateway)
+    /// <summary>Changes the addresses of the stand-in camera with that MAC, reached on that access mode
+    /// through that adapter; an empty mask or gateway stays.</summary>
+    public static CyResult SetIP(CyDeviceAccessMode aMode, CyAdapterID* aAdapterID, string aMAC, string aIP, string aSubnetMask, string aGateway)
     {
         if (!IsAddress(aIP) || (aSubnetMask.Length > 0 && !IsAddress(aSubnetMask)) || (aGateway.Length > 0 && !IsAddress(aGateway)))
         {
@@ -370,7 +371,8 @@ public unsafe struct CyDeviceFinder
         CyCameraStandIn.Camera camera;
         lock (CyCameraStandIn.sCameras)
         {
-            camera = CyCameraStandIn.sCameras.Find(c => string.Equals(c.Entry.AddressMAC, aMAC, StringComparison.OrdinalIgnoreCase));
+            camera = CyCameraStandIn.sCameras.Find(c => string.Equals(c.Entry.AddressMAC, aMAC, StringComparison.OrdinalIgnoreCase)
+                && (CyDeviceAccessMode)c.Entry.Mode == aMode && c.Entry.ptr->mAdapterID.Compare(aAdapterID) == 0);
         }
         if (camera == null) return CyResult.NotFound;
         camera.Entry.AddressIP = aIP;

@@ -128,6 +128,9 @@ public unsafe class ComLibTests : IDisposable
         Assert.Equal(TordeZoResult.OK, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref adapter, "00:11:22:AA:BB:CC", "127.0.0.3", "255.255.0.0", "127.0.0.4"));
         Assert.Equal(TordeZoResult.OK, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref adapter, "00:11:22:aa:bb:cc", "127.0.0.5"));
         Assert.Equal(TordeZoResult.NotFound, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref adapter, "00:11:22:aa:bb:cd", "127.0.0.6"));
+        TordeZoAdapterID other = new TordeZoAdapterID(0x00, 0x11, 0x22, 0xaa, 0xbb, 0xcc);
+        Assert.Equal(TordeZoResult.NotFound, finder.SetIP(TordeZoDeviceAccessMode.UDP, ref adapter, "00:11:22:aa:bb:cc", "127.0.0.6"));
+        Assert.Equal(TordeZoResult.NotFound, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref other, "00:11:22:aa:bb:cc", "127.0.0.6"));
         Assert.Equal(TordeZoResult.InvalidArgument, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref adapter, "00:11:22:aa:bb:cc", "127.0.6"));
         Assert.Equal(TordeZoResult.InvalidArgument, finder.SetIP(TordeZoDeviceAccessMode.GEV, ref adapter, "00:11:22:aa:bb:cc", "127.0.0.6", "255.255.0.256"));
 

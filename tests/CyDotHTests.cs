@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 public unsafe class CyDotHTests
@@ -28,6 +30,29 @@ public unsafe class CyDotHTests
         Assert.Equal("", info.Message);
         Assert.Equal(new string('f', 255), info.SourceFile);
         Assert.Equal(TordeZoResult.Overflow, info.Result);
+    }
+
+    private sealed class DroppedErrorInfo : TordeZoErrorInfo
+    {
+        public static bool sReleased;
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            sReleased = !disposing && ptr == null;
+        }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void Drop() => new DroppedErrorInfo();
+
+    [Fact]
+    public void ErrorInfo_DroppedWithoutDispose_IsReleasedWhenCollected()
+    {
+        Drop();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        Assert.True(DroppedErrorInfo.sReleased);
     }
 
     [Fact]

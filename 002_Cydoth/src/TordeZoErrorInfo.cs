@@ -88,6 +88,11 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
         }
     }
 
+    ~TordeZoErrorInfo()
+    {
+        Dispose(false);
+    }
+
     void ReleaseOnDispose()
     {
         Clean();

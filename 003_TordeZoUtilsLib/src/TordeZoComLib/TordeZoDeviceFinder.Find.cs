@@ -27,9 +27,9 @@ namespace TordeZoComLib
 		/// <param name="aIP">The device's new IP address in the form xxx.xxx.xxx.xxx, where x is a decimal number.</param>
 		/// <param name="aSubnetMask">The subnet mask in the form xxx.xxx.xxx.xxx, or empty to keep it.</param>
 		/// <param name="aGateway">The gateway address in the form xxx.xxx.xxx.xxx, or empty to keep it.</param>
-		public virtual TordeZoResult SetIP( TordeZoDeviceAccessMode aAccessMode, ref TordeZoAdapterID aAdapterID, string aMAC, string aIP, string aSubnetMask, string aGateway )
+		public virtual unsafe TordeZoResult SetIP( TordeZoDeviceAccessMode aAccessMode, ref TordeZoAdapterID aAdapterID, string aMAC, string aIP, string aSubnetMask, string aGateway )
 		{
-			return ( TordeZoResult ) CyDeviceFinder.SetIP( aMAC, aIP, aSubnetMask, aGateway );
+			return ( TordeZoResult ) CyDeviceFinder.SetIP( ( CyDeviceAccessMode ) aAccessMode, aAdapterID.ptr, aMAC, aIP, aSubnetMask, aGateway );
 		}
 	}
 }

@@ -329,6 +329,11 @@ namespace CyUSB30Core_NET
         set { *(int*)((byte*)ptr + 144) = value; }
     }
 
+    ~TordeZoCameraLimits()
+    {
+      Dispose(false);
+    }
+
     private unsafe void Destroy()
     {
       CyCameraLimits* tmpPtr;
@@ -341,7 +346,7 @@ namespace CyUSB30Core_NET
         }
     }
 
-    private unsafe void Finalize()
+    private unsafe void ReleaseOnFinalize()
     {
       if (this.mDeletePointer)
       {
@@ -387,7 +392,7 @@ namespace CyUSB30Core_NET
         }
       }
       else
-        Finalize();
+        ReleaseOnFinalize();
     }
 
     public void Dispose()
