@@ -17,7 +17,7 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
     private unsafe void SetMessage(System.String value)
     {
         System.IntPtr valueP0 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
-        Module1.strcpy_s((sbyte *)ptr, 256, (sbyte *)valueP0.ToPointer());
+        CyBaseNativeMethods.strcpy_s((sbyte *)ptr, 256, (sbyte *)valueP0.ToPointer());
         System.Runtime.InteropServices.Marshal.FreeHGlobal(valueP0);
     }
 
@@ -38,7 +38,7 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
         set
         {
             System.IntPtr valueP0 = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
-            Module1.strcpy_s((sbyte *)((long)ptr + 260), 256, (sbyte *)valueP0.ToPointer());
+            CyBaseNativeMethods.strcpy_s((sbyte *)((long)ptr + 260), 256, (sbyte *)valueP0.ToPointer());
             System.Runtime.InteropServices.Marshal.FreeHGlobal(valueP0);
         }
     }
@@ -57,14 +57,14 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
 
     public unsafe TordeZoErrorInfo(System.String aMessage, TordeZoResult aResult, System.String aSourceFile, uint aSourceLine, uint aSystemCode)
     {
-        CyErrorInfo *mem = (CyErrorInfo *)Module1.@new(524);
+        CyErrorInfo *mem = (CyErrorInfo *)CyBaseNativeMethods.@new(524);
         try
         {
-            ptr = mem != null ? Module1.CyErrorInfoConstruct(mem) : null;
+            ptr = mem != null ? CyBaseNativeMethods.CyErrorInfoConstruct(mem) : null;
         }
         catch
         {
-            Module1.delete(mem);
+            CyBaseNativeMethods.delete(mem);
             throw;
         }
         SetMessage(aMessage);
@@ -76,14 +76,14 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
 
     public unsafe TordeZoErrorInfo()
     {
-        CyErrorInfo *mem = (CyErrorInfo *)Module1.@new(524);
+        CyErrorInfo *mem = (CyErrorInfo *)CyBaseNativeMethods.@new(524);
         try
         {
-            ptr = mem != null ? Module1.CyErrorInfoConstruct(mem) : null;
+            ptr = mem != null ? CyBaseNativeMethods.CyErrorInfoConstruct(mem) : null;
         }
         catch
         {
-            Module1.delete(mem);
+            CyBaseNativeMethods.delete(mem);
             throw;
         }
     }
@@ -109,7 +109,7 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
 
         if (tmp0 != null)
         {
-            Module1.delete(tmp0);
+            CyBaseNativeMethods.delete(tmp0);
             ptr = null;
         }
     }

@@ -6,7 +6,7 @@ public partial class TordeZoErrorInterface
   {
     if (!doNotClean && ptr != null)
     {
-      Module1.delete(ptr);
+      CyBaseNativeMethods.delete(ptr);
     }
     ptr = null;
   }

@@ -4,7 +4,7 @@ public partial class TordeZoResultEvent
   {
     if (this.mDeletePointer && this.ptr != null)
     {
-      Module1.delete(this.ptr);
+      CyBaseNativeMethods.delete(this.ptr);
     }
     this.ptr = null;
   }

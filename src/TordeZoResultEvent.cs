@@ -17,14 +17,14 @@ public partial class TordeZoResultEvent : IDisposable
     unsafe
     {
       this.mDeletePointer = true;
-      CyResultEvent* ptr = (CyResultEvent*)Module1.@new(20u);
+      CyResultEvent* ptr = (CyResultEvent*)CyBaseNativeMethods.@new(20u);
       bool check = false;
       CyResultEvent* result;
       try
       {
         if (ptr != null)
         {
-          result = Module1.CyResultEventConstruct(ptr, aManualReset, false);
+          result = CyBaseNativeMethods.CyResultEventConstruct(ptr, aManualReset, false);
           check = true;
         }
         else
@@ -38,7 +38,7 @@ public partial class TordeZoResultEvent : IDisposable
         if (!check)
         {
           // mimic delete operator
-          Module1.delete(ptr);
+          CyBaseNativeMethods.delete(ptr);
         }
       }
       this.ptr = result;
@@ -50,14 +50,14 @@ public partial class TordeZoResultEvent : IDisposable
     unsafe
     {
       this.mDeletePointer = true;
-      CyResultEvent* ptr = (CyResultEvent*)Module1.@new(20u);
+      CyResultEvent* ptr = (CyResultEvent*)CyBaseNativeMethods.@new(20u);
       bool check = false;
       CyResultEvent* result;
       try
       {
         if (ptr != null)
         {
-          result = Module1.CyResultEventConstruct(ptr, aManualReset, aSignaled);
+          result = CyBaseNativeMethods.CyResultEventConstruct(ptr, aManualReset, aSignaled);
           check = true;
         }
         else
@@ -71,7 +71,7 @@ public partial class TordeZoResultEvent : IDisposable
         if (!check)
         {
           // mimic delete operator
-          Module1.delete(ptr);
+          CyBaseNativeMethods.delete(ptr);
         }
       }
       this.ptr = result;

@@ -7,9 +7,9 @@ public partial class TordeZoXMLDocument
   {
     IntPtr text = Marshal.StringToHGlobalAnsi(aFileName);
     CyString name;
-    Module1.CyStringConstruct(&name, (sbyte*)text.ToPointer());
-    this.ptr = (CyErrorInterface*)Module1.CyXMLDocumentConstruct((CyXMLDocument*)Module1.@new(16u), &name);
-    Module1.CyStringDestruct(&name);
+    CyBaseNativeMethods.CyStringConstruct(&name, (sbyte*)text.ToPointer());
+    this.ptr = (CyErrorInterface*)CyBaseNativeMethods.CyXMLDocumentConstruct((CyXMLDocument*)CyBaseNativeMethods.@new(16u), &name);
+    CyBaseNativeMethods.CyStringDestruct(&name);
     Marshal.FreeHGlobal(text);
     this.doNotClean = false;
   }

@@ -4,12 +4,12 @@ public partial class TordeZoXMLDocument : TordeZoErrorInterface
 {
   public unsafe TordeZoResult LoadDocument()
   {
-    return (TordeZoResult)Module1.CyXMLDocumentParse((CyXMLDocument*)this.ptr);
+    return (TordeZoResult)CyBaseNativeMethods.CyXMLDocumentParse((CyXMLDocument*)this.ptr);
   }
 
   public unsafe TordeZoResult WriteToFile()
   {
-    return (TordeZoResult)Module1.CyXMLDocumentWrite((CyXMLDocument*)this.ptr);
+    return (TordeZoResult)CyBaseNativeMethods.CyXMLDocumentWrite((CyXMLDocument*)this.ptr);
   }
 
   private void ReleaseManaged()
@@ -23,7 +23,7 @@ public partial class TordeZoXMLDocument : TordeZoErrorInterface
     {
       if (this.ptr != null)
       {
-        Module1.CyXMLDocumentDestruct((CyXMLDocument*)this.ptr);
+        CyBaseNativeMethods.CyXMLDocumentDestruct((CyXMLDocument*)this.ptr);
       }
     }
   }

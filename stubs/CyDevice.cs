@@ -278,7 +278,7 @@ public unsafe struct CyDeviceFinder
         {
             fixed (DeviceEntry* self = &this)
             {
-                foreach (int text in sTexts) Module1.CyStringDestruct(Text(self, text));
+                foreach (int text in sTexts) CyBaseNativeMethods.CyStringDestruct(Text(self, text));
                 mAdapterID.Destroy();
                 new Span<byte>(self, 72).Clear();
             }
@@ -443,7 +443,7 @@ public unsafe struct CyAdapterID
 
     public void Destroy()
     {
-        fixed (CyString* text = &mText) Module1.CyStringDestruct(text);
+        fixed (CyString* text = &mText) CyBaseNativeMethods.CyStringDestruct(text);
     }
 
     /// <summary>The aIndex-th of this machine's network adapters, for the network access modes.</summary>

@@ -44,8 +44,8 @@ public unsafe struct CyString
     {
         fixed (CyString* self = &this)
         {
-            Module1.CyStringDestruct(self);
-            Module1.CyStringConstruct(self, aValue);
+            CyBaseNativeMethods.CyStringDestruct(self);
+            CyBaseNativeMethods.CyStringConstruct(self, aValue);
         }
     }
 
@@ -56,10 +56,10 @@ public unsafe struct CyString
 /// <summary>The SDK's allocator.</summary>
 public static unsafe class CyNative
 {
-    public static void* New(uint aSize) { return Module1.@new(aSize); }
-    public static void Delete(void* aPtr) { Module1.delete(aPtr); }
-    public static void* Allocate(uint aSize) { return Module1.@new(aSize); }
-    public static void Free(void* aPtr) { Module1.delete(aPtr); }
+    public static void* New(uint aSize) { return CyBaseNativeMethods.@new(aSize); }
+    public static void Delete(void* aPtr) { CyBaseNativeMethods.delete(aPtr); }
+    public static void* Allocate(uint aSize) { return CyBaseNativeMethods.@new(aSize); }
+    public static void Free(void* aPtr) { CyBaseNativeMethods.delete(aPtr); }
 }
 
 /// <summary>Holds the state of the stand-ins whose room is too small for it; the room keeps the handle (0 is none).</summary>

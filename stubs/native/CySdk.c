@@ -1,8 +1,8 @@
 /*
  * Stand-in for the vendor's native SDK (built as the library CySdk): the C
- * functions that the wrapper imports by DllImport (Module1 of the Cy.h classes,
- * NativeMethods of the image library, the flat CyXxx_Method functions of the
- * camera library). The SDK itself cannot be had;
+ * functions that the wrapper imports by DllImport (CyBaseNativeMethods of the
+ * Cy.h classes, NativeMethods of the image library, the flat CyXxx_Method
+ * functions of the camera library). The SDK itself cannot be had;
  * these do the work its callers rely on. XML is handed on to libxml2.
  */
 #include <errno.h>
