@@ -2,7 +2,7 @@ public partial class TordeZoErrorInterface
 {
   // Releases the native object where this wrapper owns it: a wrapper that
   // creates its native object clears doNotClean.
-  private unsafe void ex()
+  private unsafe void ReleaseOnDispose()
   {
     if (!doNotClean && ptr != null)
     {
@@ -11,8 +11,8 @@ public partial class TordeZoErrorInterface
     ptr = null;
   }
 
-  private void ey()
+  private void ReleaseOnFinalize()
   {
-    ex();
+    ReleaseOnDispose();
   }
 } // end TordeZoErrorInterface

@@ -51,15 +51,15 @@ public partial class TordeZoErrorInterface : IDisposable
   protected internal unsafe CyErrorInterface* ptr;
   protected bool doNotClean;
 
-  protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+  protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (t)
+    if (disposing)
     {
-      ex();
+      ReleaseOnDispose();
     }
     else
     {
-      ey();
+      ReleaseOnFinalize();
     }
   }
 

@@ -47,13 +47,13 @@ public partial class TordeZoParameterRepository : TordeZoErrorInterface
 {
   private bool mDeletePointer;
 
-  protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+  protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (t)
+    if (disposing)
     {
       try
       {
-        this.fa();
+        this.ReleaseOnDispose();
       }
       finally
       {
@@ -64,7 +64,7 @@ public partial class TordeZoParameterRepository : TordeZoErrorInterface
     {
       try
       {
-        this.ez();
+        this.ReleaseOnFinalize();
       }
       finally
       {

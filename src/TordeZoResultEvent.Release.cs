@@ -1,6 +1,6 @@
 public partial class TordeZoResultEvent
 {
-  private unsafe void fc()
+  private unsafe void ReleaseOnDispose()
   {
     if (this.mDeletePointer && this.ptr != null)
     {
@@ -9,8 +9,8 @@ public partial class TordeZoResultEvent
     this.ptr = null;
   }
 
-  private void fb()
+  private void ReleaseOnFinalize()
   {
-    this.fc();
+    this.ReleaseOnDispose();
   }
 } // end TordeZoResultEvent

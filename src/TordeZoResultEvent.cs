@@ -78,15 +78,15 @@ public partial class TordeZoResultEvent : IDisposable
     }
   }
 
-  protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+  protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (t)
+    if (disposing)
     {
-      this.fc();
+      this.ReleaseOnDispose();
     }
     else
     {
-      this.fb();
+      this.ReleaseOnFinalize();
     }
   }
 

@@ -28,9 +28,9 @@ public partial class TordeZoXMLDocument : TordeZoErrorInterface
     }
   }
 
-  protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+  protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (t)
+    if (disposing)
     {
       try
       {

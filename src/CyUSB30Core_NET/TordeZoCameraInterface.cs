@@ -14,7 +14,7 @@ namespace CyUSB30Core_NET
     {
     }
 
-    private void Finalize()
+    private void ReleaseOnFinalize()
     {
     }
 

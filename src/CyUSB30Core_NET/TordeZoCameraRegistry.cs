@@ -28,7 +28,7 @@ namespace CyUSB30Core_NET
     {
     }
 
-    private void Finalize()
+    private void ReleaseOnFinalize()
     {
     }
 

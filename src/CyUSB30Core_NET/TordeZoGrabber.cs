@@ -39,7 +39,7 @@ namespace CyUSB30Core_NET
       else
         try
         {
-          Finalize();
+          ReleaseOnFinalize();
         }
         finally
         {
