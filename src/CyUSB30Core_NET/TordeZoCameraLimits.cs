@@ -19,19 +19,15 @@ namespace CyUSB30Core_NET
     {
       mDeletePointer = true;
       CyCameraLimits* mem = (CyCameraLimits*)CNetAlloc(152);
-      bool constructed = false;
-      CyCameraLimits* created;
       try
       {
-        created = mem != null ? CyCameraLimits_Construct(mem) : (CyCameraLimits*)0;
-        constructed = true;
+        ptr = mem != null ? CyCameraLimits_Construct(mem) : null;
       }
-      finally
+      catch
       {
-        if (!constructed)
-          CNetFree((void*)mem);
+        CNetFree(mem);
+        throw;
       }
-      ptr = created;
     }
 
     public unsafe void AddPixelTypeInfo(TordeZoPixelFlag aColourSpace, uint aDepth, byte aTaps, [MarshalAs(UnmanagedType.U1)] bool aBayerRGB)
@@ -336,13 +332,12 @@ namespace CyUSB30Core_NET
 
     private unsafe void Destroy()
     {
-      CyCameraLimits* tmpPtr;
       if (this.mDeletePointer)
-        if ((tmpPtr = this.ptr) != (CyCameraLimits*)0)
+        if (ptr != null)
         {
-          CyCameraLimits_Destruct(tmpPtr);
-          CNetFree((void*)tmpPtr);
-          ptr = (CyCameraLimits*)0;
+          CyCameraLimits_Destruct(ptr);
+          CNetFree(ptr);
+          ptr = null;
         }
     }
 
@@ -350,26 +345,22 @@ namespace CyUSB30Core_NET
     {
       if (this.mDeletePointer)
       {
-        CyCameraLimits* tmpPtr;
-        CyCameraLimits* _ptr = this.ptr;
-        if (_ptr != null && (tmpPtr = _ptr) != (CyCameraLimits*)0)
+        if (ptr != null)
         {
-          CyCameraLimits_Destruct(tmpPtr);
-          CNetFree((void*)tmpPtr);
-          ptr = (CyCameraLimits*)0;
+          CyCameraLimits_Destruct(ptr);
+          CNetFree(ptr);
+          ptr = null;
         }
       }
     }
 
     private unsafe void Clean()
     {
-      CyCameraLimits* tmpPtr;
-      CyCameraLimits* _ptr = this.ptr;
-      if (_ptr != null && (tmpPtr = _ptr) != (CyCameraLimits*)0)
+      if (ptr != null)
       {
-        CyCameraLimits_Destruct(tmpPtr);
-        CNetFree((void*)tmpPtr);
-        ptr = (CyCameraLimits*)0;
+        CyCameraLimits_Destruct(ptr);
+        CNetFree(ptr);
+        ptr = null;
       }
     }
 
@@ -379,15 +370,13 @@ namespace CyUSB30Core_NET
     {
       if (disposing)
       {
-        CyCameraLimits* tmpPtr;
         if (this.mDeletePointer)
         {
-          CyCameraLimits* _ptr = this.ptr;
-          if (_ptr != null && (tmpPtr = _ptr) != (CyCameraLimits*)0)
+          if (ptr != null)
           {
-            CyCameraLimits_Destruct(tmpPtr);
-            CNetFree((void*)tmpPtr);
-            ptr = (CyCameraLimits*)0;
+            CyCameraLimits_Destruct(ptr);
+            CNetFree(ptr);
+            ptr = null;
           }
         }
       }

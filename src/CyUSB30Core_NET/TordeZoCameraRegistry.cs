@@ -11,7 +11,7 @@ namespace CyUSB30Core_NET
 
     public unsafe TordeZoResult SelectCamera()
     {
-      return (TordeZoResult)CyCameraRegistry_SelectCamera((CyCameraRegistry*)ptr, (nint)0, (uint)0);
+      return (TordeZoResult)CyCameraRegistry_SelectCamera((CyCameraRegistry*)ptr, 0, 0);
     }
 
     public TordeZoResult SelectCamera(nint aParent)

@@ -9,18 +9,18 @@ namespace CyUSB30Core_NET
 
     public unsafe uint GetExtensionCountByType(TordeZoGrabberExt aTypeExtensionID)
     {
-      return CyGrabber_GetExtensionCountByType((CyGrabber*)((TordeZoErrorInterface)this).ptr, (uint)aTypeExtensionID);
+      return CyGrabber_GetExtensionCountByType((CyGrabber*)ptr, (uint)aTypeExtensionID);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool HasExtension(TordeZoGrabberExt aExtensionID)
     {
-      return CyGrabber_HasExtension((CyGrabber*)((TordeZoErrorInterface)this).ptr, (uint)aExtensionID);
+      return CyGrabber_HasExtension((CyGrabber*)ptr, (uint)aExtensionID);
     }
 
     public unsafe TordeZoGrabberExtension GetExtension(TordeZoGrabberExt aExtensionID)
     {
-      return new TordeZoGrabberExtension(CyGrabber_GetExtension((CyGrabber*)((TordeZoErrorInterface)this).ptr, (uint)aExtensionID));
+      return new TordeZoGrabberExtension(CyGrabber_GetExtension((CyGrabber*)ptr, (uint)aExtensionID));
     }
 
     #region IDisposable Members

@@ -6,12 +6,12 @@ namespace CyUSB30Core_NET
 
     public unsafe uint GetSizeX()
     {
-      return CyImageBuffer_GetSizeX((CyImageBuffer*)((TordeZoErrorInterface)this).ptr);
+      return CyImageBuffer_GetSizeX((CyImageBuffer*)ptr);
     }
 
     public unsafe uint GetSizeY()
     {
-      return CyImageBuffer_GetSizeY((CyImageBuffer*)((TordeZoErrorInterface)this).ptr);
+      return CyImageBuffer_GetSizeY((CyImageBuffer*)ptr);
     }
 
     private void Destroy()

@@ -8,17 +8,17 @@ namespace Emergent.Gigevision.TordeZoComLib
 
         public unsafe TordeZoResult AddDevice()
         {
-            return (TordeZoResult)((CyConfig*)((TordeZoErrorInterface)this).ptr)->AddDevice();
+            return (TordeZoResult)((CyConfig*)ptr)->AddDevice();
         }
         
         public unsafe TordeZoResult GoFirst()
         {
-            return (TordeZoResult)((CyConfig*)((TordeZoErrorInterface)this).ptr)->GoFirst();
+            return (TordeZoResult)((CyConfig*)ptr)->GoFirst();
         }
         
         public static unsafe TordeZoResult Copy(ref TordeZoConfig aSrc, ref TordeZoConfig aDest)
         {
-            return (TordeZoResult)CyConfig.Copy((CyConfig*)((TordeZoErrorInterface)aSrc).ptr, (CyConfig*)((TordeZoErrorInterface)aDest).ptr);
+            return (TordeZoResult)CyConfig.Copy((CyConfig*)aSrc.ptr, (CyConfig*)aDest.ptr);
         }
         
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool aForced)
