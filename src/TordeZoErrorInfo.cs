@@ -8,9 +8,7 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
     {
         get
         {
-            System.IntPtr thisObj = new System.IntPtr((void *)ptr);
-            System.String retValue = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(thisObj);
-            return retValue;
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)ptr);
         }
     }
 
@@ -31,9 +29,7 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
     {
         get
         {
-            System.IntPtr thisObj = new System.IntPtr((void *)((long)ptr + 260));
-            System.String retValue = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(thisObj);
-            return retValue;
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi((System.IntPtr)((long)ptr + 260));
         }
         set
         {
@@ -105,11 +101,9 @@ public class TordeZoErrorInfo : System.Exception, System.IDisposable
 
     unsafe void Clean()
     {
-        CyErrorInfo *tmp0 = ptr;
-
-        if (tmp0 != null)
+        if (ptr != null)
         {
-            CyBaseNativeMethods.delete(tmp0);
+            CyBaseNativeMethods.delete(ptr);
             ptr = null;
         }
     }

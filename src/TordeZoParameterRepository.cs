@@ -75,19 +75,7 @@ public partial class TordeZoParameterRepository : TordeZoErrorInterface
 
   protected unsafe TordeZoParameterRepository(CyParameterRepository* ptr) : base((CyErrorInterface*)ptr)
   {
-    bool check = false;
-    try
-    {
-      this.ptr = (CyErrorInterface*)ptr;
-      check = true;
-    }
-    finally
-    {
-      if (!check)
-      {
-        base.Dispose(true);
-      }
-    }
+    this.ptr = (CyErrorInterface*)ptr;
   }
 }
 
