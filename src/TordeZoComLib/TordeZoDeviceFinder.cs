@@ -55,23 +55,19 @@ namespace TordeZoComLib
 			/// <summary>Destructor: Destroys a managed version</summary>
 			private unsafe void Clean()
 			{
-				CyDeviceFinder.DeviceEntry* t;
-				t = ptr;
-				if( t != null )
+				if( ptr != null )
 				{
-					t->Clear();
-					CyNative.Delete( t );
+					ptr->Clear();
+					CyNative.Delete( ptr );
 					ptr = null;
 				}
 			}
 			private unsafe void FinalizeEntry()
 			{
-				CyDeviceFinder.DeviceEntry* t;
-				t = ptr;
-				if( t != null )
+				if( ptr != null )
 				{
-					t->Clear();
-					CyNative.Delete( t );
+					ptr->Clear();
+					CyNative.Delete( ptr );
 					ptr = null;
 				}
 			}
@@ -154,12 +150,10 @@ namespace TordeZoComLib
 			{
 				if( disposing )
 				{
-					CyDeviceFinder.DeviceEntry* t;
-					t = ptr;
-					if( t != null )
+					if( ptr != null )
 					{
-						t->Clear();
-						CyNative.Delete( t );
+						ptr->Clear();
+						CyNative.Delete( ptr );
 						ptr = null;
 					}
 				}
@@ -218,22 +212,10 @@ namespace TordeZoComLib
 		{
 			if( disposing )
 			{
-				try
-				{
-				}
-				finally
-				{
-					base.Dispose( true );
-				}
+				base.Dispose( true );
 				return;
 			}
-			try
-			{
-			}
-			finally
-			{
-				base.Dispose( false );
-			}
+			base.Dispose( false );
 		}
 	}
 }

@@ -86,24 +86,20 @@ namespace TordeZoComLib
 
 		private unsafe void FinalizeInfo()
 		{
-			CyImageInfo* t;
-			t = ptr;
-			if( t != null && mDeletePointer )
+			if( ptr != null && mDeletePointer )
 			{
-				t->Destroy();
-				CyNative.Free( t );
+				ptr->Destroy();
+				CyNative.Free( ptr );
 				ptr = null;
 			}
 		}
 
 		private unsafe void Clean()
 		{
-			CyImageInfo* t;
-			t = ptr;
-			if( t != null && mDeletePointer )
+			if( ptr != null && mDeletePointer )
 			{
-				t->Destroy();
-				CyNative.Free( t );
+				ptr->Destroy();
+				CyNative.Free( ptr );
 				ptr = null;
 			}
 		}
@@ -112,12 +108,10 @@ namespace TordeZoComLib
 		{
 			if( disposing )
 			{
-				CyImageInfo* t;
-				t = ptr;
-				if( t != null && mDeletePointer )
+				if( ptr != null && mDeletePointer )
 				{
-					t->Destroy();
-					CyNative.Free( t );
+					ptr->Destroy();
+					CyNative.Free( ptr );
 					ptr = null;
 				}
 			}

@@ -47,7 +47,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value & 1) != 0;
+                    return (ptr->Value & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -61,7 +61,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 1 & 1) != 0;
+                    return (ptr->Value >> 1 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -75,7 +75,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 2 & 1) != 0;
+                    return (ptr->Value >> 2 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -89,7 +89,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 3 & 1) != 0;
+                    return (ptr->Value >> 3 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -103,7 +103,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 4 & 1) != 0;
+                    return (ptr->Value >> 4 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -117,7 +117,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 8 & 1) != 0;
+                    return (ptr->Value >> 8 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -131,7 +131,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 9 & 1) != 0;
+                    return (ptr->Value >> 9 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -145,7 +145,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 10 & 1) != 0;
+                    return (ptr->Value >> 10 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -159,7 +159,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 14 & 1) != 0;
+                    return (ptr->Value >> 14 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -173,7 +173,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 15 & 1) != 0;
+                    return (ptr->Value >> 15 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
@@ -187,7 +187,7 @@ namespace Emergent.Gigevision.TordeZoComLib
                 [return : MarshalAs(UnmanagedType.U1)]
                 get
                 {
-                    return (byte)(ptr->Value >> 16 & 1) != 0;
+                    return (ptr->Value >> 16 & 1) != 0;
                 }
                 [param : MarshalAs(UnmanagedType.U1)]
                 set
